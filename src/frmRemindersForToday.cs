@@ -124,6 +124,7 @@ namespace Remider_Application
             this.Text = "Reminders For Today";
             this.Load += new System.EventHandler(this.RemindersForToday_Load);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmRemindersForToday_FormClosed);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.RemindersForToday_FormClosing);
             this.Resize += new System.EventHandler(this.frmRemindersForToday_Resize);
             this.GrpButtons.ResumeLayout(false);
             this.grpRemindersToday.ResumeLayout(false);

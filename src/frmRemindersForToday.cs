@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using System.Data.OleDb;
 using System.Configuration;
 
 
@@ -150,7 +149,7 @@ namespace Remider_Application
         /// </summary>
         private void RemindersForToday_Load(object sender, EventArgs e)
         {
-            FillDataGrid("Select * from allReminder where ReminderDate = ?", DateTime.Now.ToShortDateString().ToString());
+            FillDataGrid("Select * from allReminder where ReminderDate = ?", DateTime.Now.ToShortDateString());
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -171,7 +170,7 @@ namespace Remider_Application
 
         private void btnReminderToday_Click(object sender, EventArgs e)
         {
-            FillDataGrid("Select * from allReminder where ReminderDate = ?", DateTime.Now.ToShortDateString().ToString());
+            FillDataGrid("Select * from allReminder where ReminderDate = ?", DateTime.Now.ToShortDateString());
         }
         /// <summary>
         /// Each value in parameters binds to one "?" placeholder in order, since OleDb parameters
